@@ -1,0 +1,39 @@
+using UnityEngine;
+using Caravan.DialogSystem;
+using Caravan.QuestSystem;
+using Caravan.UI.Dialogs;
+using Caravan.Encounter;
+using Caravan.Location;
+using Caravan.Graphics;
+using elbeRo.Statemachine;
+
+namespace Caravan.Shared.Actions.Caravan
+{
+    [AddComponentMenu("Caravan/Warp to Marker")]
+    public class WarpToMarker : CaravanAction
+    {
+        [SerializeField, Parameter(ClassType = typeof(MarkerSettings))]
+        private ObjectParameter marker;
+        
+        public override void OnStateEnter()
+        {
+            base.OnStateEnter();
+
+            var routeManager = RouteManager.Instance;
+            var markerRecord = routeManager.StartMarker;
+            // Leaves the dead zone of the current start marker before the route holding it is
+            // destroyed.
+            LocalPlayer.Instance.CaravanController.LeaveEncounterDeadZone(markerRecord.Record);
+            routeManager.DestroyRoute(true, true);
+            routeManager.GenerateRoute(marker.Value as MarkerSettings);
+            // Read again because GenerateRoute built a new route, and the earlier reference
+            // belongs to the destroyed one.
+            markerRecord = routeManager.StartMarker;
+            LocalPlayer.Instance.CaravanController.Warp(markerRecord.transform.position);
+            // The caravan is placed first; only then is the marker reached and its encounter
+            // entered.
+            markerRecord.OnEncounterReached();
+            LocalPlayer.Instance.EnterEncounter(markerRecord.MarkerRecord);
+        }
+    }
+}

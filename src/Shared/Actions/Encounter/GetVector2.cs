@@ -1,0 +1,27 @@
+using UnityEngine;
+
+using Caravan.Encounter;
+
+using elbeRo.Statemachine;
+
+namespace Caravan.Shared.Actions.Encounter
+{
+	/// <summary>
+	/// Copies a Vector2 encounter parameter into a state machine parameter each time the action
+	/// runs.
+	/// </summary>
+	[AddComponentMenu("Encounter/Parameter/Get Vector2")]
+	public class GetVector2 : AbstractEncounterParameterAction
+	{
+		/// <summary>
+		/// Must reference a parameter so the copied value can be stored.
+		/// </summary>
+		[SerializeField]
+		[Parameter(AllowedType=global::elbeRo.Statemachine.ParameterAttribute.Type.ParameterReference)]
+		private Vector2Parameter result;
+		protected override void PerformAction(EncounterRecord encounterRecord)
+		{
+			result.Value = encounterRecord.GetVector2(parameter.hash);
+		}
+	}
+}

@@ -1,0 +1,66 @@
+using Caravan.Agent;
+using Caravan.Encounter;
+
+using elbeRo.Statemachine;
+
+using Parameter = elbeRo.Statemachine.ParameterAttribute;
+
+using UnityEngine;
+
+namespace Caravan.Shared.Actions.Encounter
+{
+	[AddComponentMenu("Encounter/Remove Agent")]
+	public class RemoveAgentFromEncounter : EncounterAction
+	{
+		[Parameter(ClassType=typeof(AgentSettings))]
+		[SerializeField]
+		private ObjectParameter agent;
+		[SerializeField]
+		[Parameter(AllowedType=Parameter.Type.ParameterReference)]
+		private BoolParameter result;
+		public override void OnStateEnter()
+		{
+			base.OnStateEnter();
+			// Reset first, so result stays false when there is no record, no encounter or no
+			// match.
+			result.Value = false;
+			var record = GetEncounterRecord();
+			if(record)
+			{
+				var encounter = record.Encounter;
+				if(encounter)
+				{
+					// Includes inactive children, so hidden agents can be removed too.
+					var agents = encounter.GetComponentsInChildren<AbstractAgent>(true);
+					for(int i = 0, count = agents.Length; i < count; ++i)
+					{
+						var a = agents[i];
+						var ar = a.Record;
+						if(ar.Settings == agent.Value as AgentSettings)
+						{
+							// Clear the link only if the record points at this instance, and never
+							// at another live agent.
+							if(ar.Agent == a)
+							{
+								ar.Agent = null;
+							}
+
+							Destroy(a.cachedGameObject);
+
+							// The record leaves the player only when the agent is not unique, not
+							// in the caravan and no longer linked.
+							if(!ar.Settings.Unique && !ar.IsInCaravan && ar.Agent == null)
+							{
+								LocalPlayer.Instance.Record.RemoveAgent(ar);
+							}
+
+							result.Value = true;
+							// Only the first matching agent is removed.
+							break;
+						}
+					}
+				}
+			}
+		}
+	}
+}

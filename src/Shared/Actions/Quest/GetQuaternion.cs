@@ -1,0 +1,23 @@
+namespace Caravan.Shared.Actions.Quest
+{
+    using Caravan.QuestSystem;
+    using elbeRo.Statemachine;
+    using UnityEngine;
+
+    /// <summary>
+    /// Reads the record value stored under the parameter's hash into result. This happens on entry,
+    /// and every update with everyFrame.
+    /// </summary>
+    [AddComponentMenu("Quest/Parameter/Get Quaternion")]
+    public class GetQuaternion : AbstractQuestParameterAction
+    {
+        [SerializeField]
+        [Parameter(AllowedType = ParameterAttribute.Type.ParameterReference)]
+        private FloatParameter result;
+
+        protected override void PerformAction(QuestRecord questRecord)
+        {
+            this.result.Value = questRecord.GetFloat(this.parameter.hash);
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace Caravan.Shared.Actions.Quest
+{
+    using Caravan.QuestSystem;
+    using elbeRo.Statemachine;
+    using UnityEngine;
+
+    /// <summary>
+    /// Copies the record's Vector3 stored under the parameter's hash into result, which must
+    /// reference a state-machine parameter.
+    /// </summary>
+    [AddComponentMenu("Quest/Parameter/Get Vector3")]
+    public class GetVector3 : AbstractQuestParameterAction
+    {
+        [SerializeField]
+        [Parameter(AllowedType = ParameterAttribute.Type.ParameterReference)]
+        private Vector3Parameter result;
+
+        protected override void PerformAction(QuestRecord questRecord)
+        {
+            this.result.Value = questRecord.GetVector3(this.parameter.hash);
+        }
+    }
+}

@@ -1,0 +1,31 @@
+namespace Caravan.Shared.Actions.Time
+{
+    using Caravan.GameTime;
+    using Caravan.Attributes;
+    using elbeRo.Statemachine;
+    using UnityEngine;
+
+    /// <summary>
+    /// Converts a time value to a whole-minute count in result.
+    /// </summary>
+    [AddComponentMenu("Caravan Time/Get Total Minutes")]
+    public class GetTotalMinutes : TimeAction
+    {
+        [SerializeField]
+        [Time(AllowedType = ParameterAttribute.Type.All)]
+        private FloatParameter time;
+
+        [Parameter(AllowedType = ParameterAttribute.Type.ParameterReference)]
+        [SerializeField]
+        private IntParameter result;
+
+        public override void OnStateEnter()
+        {
+            base.OnStateEnter();
+
+            // The cast to int drops any fractional part toward zero. For example, 90.5 minutes
+            // becomes 90.
+            this.result.Value = (int)new CaravanTime(this.time).TotalMinutes;
+        }
+    }
+}

@@ -1,0 +1,27 @@
+namespace Caravan.Shared.Actions.Time
+{
+    using Caravan.GameTime;
+    using Caravan.Attributes;
+    using elbeRo.Statemachine;
+    using UnityEngine;
+
+    /// <summary>
+    /// Replaces the game clock with the given time on every entry into the state.
+    /// </summary>
+    [AddComponentMenu("Caravan Time/Set Time")]
+    public class SetTime : TimeAction
+    {
+        [Time(AllowedType = ParameterAttribute.Type.All)]
+        [SerializeField]
+        private FloatParameter time;
+
+        public override void OnStateEnter()
+        {
+            base.OnStateEnter();
+
+            // The float value is converted to CaravanTime by an explicit cast before it is
+            // applied.
+            MonoBehaviourSingleton<GameTimeManager>.Instance.SetGameTime((CaravanTime)this.time.Value);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace Caravan.Shared.Actions.Time
+{
+    using Caravan.DialogSystem;
+    using Caravan.Encounter;
+    using Caravan.QuestSystem;
+    using elbeRo.Statemachine;
+    using UnityEngine;
+
+    /// <summary>
+    /// Hidden base class for time actions used in dialog, encounter and quest state machines.
+    /// </summary>
+    [AddComponentMenu("")]
+    public class TimeAction : SerializedAction, IDialogAction, IEncounterStatemachineAction, IQuestAction
+    {
+    }
+}
