@@ -153,9 +153,9 @@ namespace Caravan.GameTime
 
         public override string ToString()
         {
-            // 1590 gives "1d 02h 30m" and -90 gives "- 01h 30m". Under a day and not negative, the
-            // text starts with a space. For whole negative days, no minus sign is shown.
-            return (Days != 0 ? Days + "d" : val < 0 ? "-" : string.Empty) + " " + string.Format("{0:00}",Hours) + "h " + string.Format("{0:00}",Minutes) + "m";
+            // 1590 gives "1d 02h 30m", -90 gives "- 01h 30m" and -1500 gives "-1d 01h 00m". Under a
+            // day and not negative, the text starts with a space.
+            return (val < 0 ? "-" : string.Empty) + (Days != 0 ? Days + "d" : string.Empty) + " " + string.Format("{0:00}",Hours) + "h " + string.Format("{0:00}",Minutes) + "m";
         }
 
         /// <summary>

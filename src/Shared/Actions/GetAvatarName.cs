@@ -12,7 +12,7 @@ namespace Caravan.Shared.Actions
 	public class GetAvatarName : PlayerAction
 	{
 		[SerializeField]
-		[Parameter(AllowedType=ParameterAttribute.Type.ParameterReference)]
+		[@Parameter(AllowedType=ParameterAttribute.Type.ParameterReference)]
 		private StringParameter store;
 		public override void OnStateEnter()
 		{

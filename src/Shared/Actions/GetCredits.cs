@@ -12,7 +12,7 @@ namespace Caravan.Shared.Actions
 	public class GetCredits : PlayerAction
 	{
 		[SerializeField]
-		[Parameter(AllowedType=ParameterAttribute.Type.ParameterReference)]
+		[@Parameter(AllowedType=ParameterAttribute.Type.ParameterReference)]
 		private IntParameter store = 0;
 		/// <summary>
 		/// A snapshot; later changes to credits are not reflected.

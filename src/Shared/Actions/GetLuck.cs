@@ -12,7 +12,7 @@ namespace Caravan.Shared.Actions
 	public class GetLuck : PlayerAction
 	{
 		[SerializeField]
-		[Parameter(AllowedType=Parameter.Type.ParameterReference)]
+		[@Parameter(AllowedType=Parameter.Type.ParameterReference)]
 		private IntParameter result = 0;
 
 		/// <summary>

@@ -27,7 +27,7 @@ namespace Caravan.Shared.Actions
 			Min
 		}
 
-		[Parameter(AllowedType=Parameter.Type.ParameterReference)]
+		[@Parameter(AllowedType=Parameter.Type.ParameterReference)]
 		[SerializeField]
 		private AbstractParameter source;
 
@@ -37,7 +37,7 @@ namespace Caravan.Shared.Actions
 		[SerializeField]
 		private FloatParameter argument;
 
-		[Parameter(AllowedType=Parameter.Type.ParameterReference)]
+		[@Parameter(AllowedType=Parameter.Type.ParameterReference)]
 		[SerializeField]
 		private AbstractParameter target;
 

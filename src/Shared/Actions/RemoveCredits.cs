@@ -12,7 +12,7 @@ namespace Caravan.Shared.Actions
 	public class RemoveCredits : PlayerAction
 	{
 		[SerializeField]
-		[Parameter(AllowedType=Parameter.Type.ParameterReference)]
+		[@Parameter(AllowedType=Parameter.Type.ParameterReference)]
 		private BoolParameter result;
 		[SerializeField]
 		private IntParameter credits = 0;

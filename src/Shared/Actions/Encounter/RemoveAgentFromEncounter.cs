@@ -12,11 +12,11 @@ namespace Caravan.Shared.Actions.Encounter
 	[AddComponentMenu("Encounter/Remove Agent")]
 	public class RemoveAgentFromEncounter : EncounterAction
 	{
-		[Parameter(ClassType=typeof(AgentSettings))]
+		[@Parameter(ClassType=typeof(AgentSettings))]
 		[SerializeField]
 		private ObjectParameter agent;
 		[SerializeField]
-		[Parameter(AllowedType=Parameter.Type.ParameterReference)]
+		[@Parameter(AllowedType=Parameter.Type.ParameterReference)]
 		private BoolParameter result;
 		public override void OnStateEnter()
 		{

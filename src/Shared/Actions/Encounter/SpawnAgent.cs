@@ -14,7 +14,7 @@ namespace Caravan.Shared.Actions.Encounter
 	public class SpawnAgent : EncounterAction
 	{
 		[SerializeField]
-		[Parameter(ClassType=typeof(AgentSettings))]
+		[@Parameter(ClassType=typeof(AgentSettings))]
 		private ObjectParameter agent;
 
 		[SerializeField]
@@ -29,11 +29,11 @@ namespace Caravan.Shared.Actions.Encounter
 		private bool onTrack;
 
 		[SerializeField]
-		[Parameter(AllowedType=Parameter.Type.ParameterReference)]
+		[@Parameter(AllowedType=Parameter.Type.ParameterReference)]
 		private GameObjectParameter result;
 
 		[SerializeField]
-		[Parameter(AllowedType=Parameter.Type.ParameterReference)]
+		[@Parameter(AllowedType=Parameter.Type.ParameterReference)]
 		private InstanceParameter recordResult;
 
 		public override void OnStateEnter()

@@ -19,12 +19,12 @@ namespace Caravan.Shared.Actions.Encounter
 
 		[HideInInspector]
 		[SerializeField]
-		[Parameter(ClassType=typeof(CaravanAsset))]
+		[@Parameter(ClassType=typeof(CaravanAsset))]
 		private ObjectParameter caravan;
 
 		[SerializeField]
 		[HideInInspector]
-		[Parameter(AllowedType=Parameter.Type.ParameterReference)]
+		[@Parameter(AllowedType=Parameter.Type.ParameterReference)]
 		private elbeRo.Statemachine.InstanceParameter caravanRecord;
 
 		[SerializeField]
@@ -36,7 +36,7 @@ namespace Caravan.Shared.Actions.Encounter
 
 		[HideInInspector]
 		[SerializeField]
-		[Parameter(AllowedType=Parameter.Type.ParameterReference)]
+		[@Parameter(AllowedType=Parameter.Type.ParameterReference)]
 		private InstanceParameter recordResult;
 
 		/// <summary>

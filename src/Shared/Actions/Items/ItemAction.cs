@@ -27,7 +27,7 @@ namespace Caravan.Shared.Actions.Items
 		/// Accepts both constants and references, limited to Item objects.
 		/// </summary>
 		[SerializeField]
-		[Parameter(AllowedType=Parameter.Type.All, ClassType=typeof(Item))]
+		[@Parameter(AllowedType=Parameter.Type.All, ClassType=typeof(Item))]
 		protected ObjectParameter item;
 	}
 }

@@ -22,7 +22,7 @@ namespace Caravan.Shared.Actions.MapElement
 	{
 		[VerifyNotNull]
 		[SerializeField]
-		[Parameter(AllowedType=Parameter.Type.All, ClassType=typeof(MapElementBase))]
+		[@Parameter(AllowedType=Parameter.Type.All, ClassType=typeof(MapElementBase))]
 		private ObjectParameter mapElement;
 
 		[SerializeField]

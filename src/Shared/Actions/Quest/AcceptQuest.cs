@@ -20,10 +20,10 @@ namespace Caravan.Shared.Actions.Quest
 
 		[HideInInspector]
 		[SerializeField]
-		[Parameter(ClassType=typeof(AgentSettings))]
+		[@Parameter(ClassType=typeof(AgentSettings))]
 		private ObjectParameter questGiver;
 
-		[Parameter(AllowedType=Parameter.Type.ParameterReference)]
+		[@Parameter(AllowedType=Parameter.Type.ParameterReference)]
 		[SerializeField]
 		private BoolParameter result;
 

@@ -1,8 +1,8 @@
 namespace Caravan.Shared.Actions.Quest
 {
-    using Caravan.DialogSystem;
-    using Caravan.Encounter;
-    using Caravan.QuestSystem;
+    using global::Caravan.DialogSystem;
+    using global::Caravan.Encounter;
+    using global::Caravan.QuestSystem;
     using elbeRo.Statemachine;
     using UnityEngine;
 

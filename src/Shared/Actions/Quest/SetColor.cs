@@ -1,6 +1,6 @@
 namespace Caravan.Shared.Actions.Quest
 {
-    using Caravan.QuestSystem;
+    using global::Caravan.QuestSystem;
     using elbeRo.Statemachine;
     using UnityEngine;
 

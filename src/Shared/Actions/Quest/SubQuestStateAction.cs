@@ -1,6 +1,6 @@
 namespace Caravan.Shared.Actions.Quest
 {
-    using Caravan.QuestSystem;
+    using global::Caravan.QuestSystem;
     using elbeRo.Graphs;
     using elbeRo.Serialization;
     using elbeRo.Statemachine;

@@ -1,6 +1,6 @@
 namespace Caravan.Shared.Actions.Steamworks
 {
-    using Caravan.Steamworks;
+    using global::Caravan.Steamworks;
     using UnityEngine;
 
     [AddComponentMenu("Steamworks/Unlock Achievement")]

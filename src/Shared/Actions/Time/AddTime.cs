@@ -1,6 +1,6 @@
 namespace Caravan.Shared.Actions.Time
 {
-    using Caravan.Attributes;
+    using global::Caravan.Attributes;
     using elbeRo.Statemachine;
     using UnityEngine;
 

@@ -1,7 +1,7 @@
 namespace Caravan.Shared.Actions.Time
 {
-    using Caravan.GameTime;
-    using Caravan.Attributes;
+    using global::Caravan.GameTime;
+    using global::Caravan.Attributes;
     using elbeRo.Statemachine;
     using UnityEngine;
 

@@ -1,6 +1,6 @@
 namespace Caravan.Shared.Actions.Time
 {
-    using Caravan.GameTime;
+    using global::Caravan.GameTime;
     using elbeRo.Statemachine;
     using UnityEngine;
 

@@ -1,6 +1,6 @@
 namespace Caravan.Shared.Actions.UI
 {
-    using Caravan.Agent;
+    using global::Caravan.Agent;
     using elbeRo.Statemachine;
     using UnityEngine;
 

@@ -1,7 +1,7 @@
 namespace Caravan.Shared.Actions.UI
 {
-    using Caravan.Agent;
-    using Caravan.UI;
+    using global::Caravan.Agent;
+    using global::Caravan.UI;
     using UnityEngine;
 
     /// <summary>

@@ -1,6 +1,6 @@
 namespace Caravan.Shared.Actions.UI
 {
-    using Caravan.UI;
+    using global::Caravan.UI;
     using elbeRo.Statemachine;
     using UnityEngine;
 

@@ -1,6 +1,6 @@
 namespace Caravan.Shared.Actions.UI
 {
-    using Caravan.UI;
+    using global::Caravan.UI;
     using UnityEngine;
 
     [AddComponentMenu("UI/Show HUD")]

@@ -1,6 +1,6 @@
 namespace Caravan.Shared.Actions.UI
 {
-    using Caravan.UI.Dialogs;
+    using global::Caravan.UI.Dialogs;
     using UnityEngine;
 
     [AddComponentMenu("UI/Hide DialogBox")]

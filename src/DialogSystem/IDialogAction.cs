@@ -1,0 +1,9 @@
+namespace Caravan.DialogSystem
+{
+	/// <summary>
+	/// An action that dialog state machines accept.
+	/// </summary>
+	public interface IDialogAction
+	{
+	}
+}
