@@ -1,5 +1,8 @@
+using System.Linq;
 using System.Reflection;
+using Caravan.Agent;
 using Caravan.GameTime;
+using Caravan.ItemSystem;
 using elbeRo.Statemachine;
 using UnityEngine;
 using Xunit;
@@ -15,6 +18,7 @@ namespace Caravan.Tests
 	public class Scene
 	{
 		public readonly GameTimeManager Clock = new GameObject("Clock").AddComponent<GameTimeManager>();
+		public readonly LocalPlayer Player = new GameObject("Player").AddComponent<LocalPlayer>();
 		public readonly StatemachineController Controller;
 		public Statemachine Machine;
 
@@ -43,6 +47,34 @@ namespace Caravan.Tests
 				field.SetValue(target, value);
 			}
 			return target;
+		}
+
+		public static object Get(object target, string name)
+		{
+			for (var t = target.GetType(); ; t = t.BaseType)
+			{
+				var field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (field != null) return field.GetValue(target);
+			}
+		}
+
+		public static T Asset<T>(params (string name, object value)[] fields) where T : ScriptableObject
+		{
+			return Set(ScriptableObject.CreateInstance<T>(), fields);
+		}
+
+		public static AgentSettings Agent(AgentBehaviourType type, params (string name, object value)[] fields)
+		{
+			return Set(Asset<AgentSettings>(fields), ("behaviourType", type));
+		}
+
+		/// <summary>
+		/// A caravan of the player made from an asset with these agents and items.
+		/// </summary>
+		public CaravanRecord Caravan(params Object[] contents)
+		{
+			var asset = Asset<CaravanAsset>(("agents", contents.OfType<AgentSettings>().ToList()), ("items", contents.OfType<Item>().ToList()), ("waterSupply", 20));
+			return Player.Record.CaravanRecord = new CaravanRecord(asset);
 		}
 
 		public SerializedParameter Param(string name, ParameterType type, object value = null)

@@ -1,0 +1,43 @@
+using elbeRo.Statemachine;
+
+namespace Caravan.Agent
+{
+	public static class AgentUtility
+	{
+		/// <summary>
+		/// A unique agent's record is kept by the local player and found again; other settings give
+		/// a new record each time, which the player keeps too.
+		/// </summary>
+		public static AgentRecord CreateOrLoadAgentRecord(AgentSettings settings)
+		{
+			PlayerRecord player = LocalPlayer.Instance.Record;
+			AgentRecord record = settings.Unique ? player.FindAgent(settings) : null;
+			if (record == null)
+			{
+				record = settings.BehaviourType == AgentBehaviourType.Hero ? new HeroRecord(settings) : new AgentRecord(settings);
+				player.AddAgent(record);
+			}
+			return record;
+		}
+
+		/// <summary>
+		/// The dialog speaker is the agent of the given settings: a unique one's record, else the
+		/// first agent with those settings in the local player's caravan. Null when agent is not
+		/// AgentSettings or no such agent is found.
+		/// </summary>
+		public static AgentRecord SelectTarget(AgentTarget target, IStatemachine statemachine, UnityEngine.Object agent)
+		{
+			var settings = agent as AgentSettings;
+			if (!settings)
+			{
+				return null;
+			}
+			if (settings.Unique)
+			{
+				return CreateOrLoadAgentRecord(settings);
+			}
+			CaravanRecord caravan = LocalPlayer.Instance.Record.CaravanRecord;
+			return caravan ? caravan.FindFirstAgent(record => record.Settings == settings) : null;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Caravan.Graphics
+{
+	/// <summary>
+	/// A piece of a route's level.
+	/// </summary>
+	public class LevelChunk : MonoBehaviour
+	{
+	}
+}
