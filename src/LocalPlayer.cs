@@ -40,5 +40,32 @@ namespace Caravan
 			record.Credits -= amount;
 			return true;
 		}
+
+		/// <summary>
+		/// True when the quest was open and is now accepted, with its giver; false otherwise.
+		/// </summary>
+		public bool TryAcceptQuest(QuestSystem.QuestRecord questRecord, Agent.AgentRecord questGiver)
+		{
+			if (questRecord.Status != QuestSystem.QuestStatus.Open)
+			{
+				return false;
+			}
+			questRecord.Status = QuestSystem.QuestStatus.Accepted;
+			questRecord.QuestGiver = questGiver;
+			return true;
+		}
+
+		/// <summary>
+		/// True when the quest was open and is now denied; false otherwise.
+		/// </summary>
+		public bool TryDenyQuest(QuestSystem.QuestRecord questRecord)
+		{
+			if (questRecord.Status != QuestSystem.QuestStatus.Open)
+			{
+				return false;
+			}
+			questRecord.Status = QuestSystem.QuestStatus.Denied;
+			return true;
+		}
 	}
 }

@@ -61,5 +61,21 @@ namespace Caravan
 		{
 			agents.Remove(record);
 		}
+
+		[SerializeField, DataMember] List<QuestSystem.QuestRecord> quests = new List<QuestSystem.QuestRecord>();
+
+		/// <summary>
+		/// Finds the record of the quest with that id.
+		/// </summary>
+		public bool TryGetQuestRecord(string questId, out QuestSystem.QuestRecord record)
+		{
+			record = quests.Find(q => q.QuestId == questId);
+			return record != null;
+		}
+
+		public void AddQuestRecord(QuestSystem.QuestRecord record)
+		{
+			quests.Add(record);
+		}
 	}
 }

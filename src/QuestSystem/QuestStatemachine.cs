@@ -7,5 +7,16 @@ namespace Caravan.QuestSystem
 	/// </summary>
 	public class QuestStatemachine : Statemachine
 	{
+		/// <summary>
+		/// Entering a SucceededQuestState succeeds the quest before the state's actions run.
+		/// </summary>
+		public override void EnterState(string name)
+		{
+			if (Controller.GetState(name) is SucceededQuestState)
+			{
+				QuestUtility.CreateOrLoadRecord(Controller as QuestAsset).GetRuntime().SucceedQuest();
+			}
+			base.EnterState(name);
+		}
 	}
 }

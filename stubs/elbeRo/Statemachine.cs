@@ -29,14 +29,18 @@ namespace elbeRo.Statemachine
 		readonly GameObject holder;
 		readonly List<SerializedAction> actions = new List<SerializedAction>();
 
-		public SerializedState(string name)
+		public SerializedState()
 		{
-			Name = name;
-			holder = new GameObject(name);
+			holder = new GameObject("State");
 			holder.SetActive(false);
 		}
 
-		public string Name { get; private set; }
+		public SerializedState(string name) : this()
+		{
+			Name = name;
+		}
+
+		public string Name { get; internal set; }
 
 		public IStatemachine ParentStatemachine { get; private set; }
 
@@ -109,7 +113,15 @@ namespace elbeRo.Statemachine
 
 		public SerializedState AddState(string name)
 		{
-			var state = new SerializedState(name);
+			return AddState<SerializedState>(name);
+		}
+
+		/// <summary>
+		/// Adds a state of a kind of its own, such as a quest state.
+		/// </summary>
+		public T AddState<T>(string name) where T : SerializedState, new()
+		{
+			var state = new T { Name = name };
 			states.Add(state);
 			return state;
 		}
@@ -119,7 +131,7 @@ namespace elbeRo.Statemachine
 			return states.Find(s => s.Name == name);
 		}
 
-		internal IEnumerable<SerializedState> States
+		public IEnumerable<SerializedState> States
 		{
 			get { return states; }
 		}
@@ -160,7 +172,7 @@ namespace elbeRo.Statemachine
 
 		public SerializedState CurrentState { get; private set; }
 
-		public void EnterState(string name)
+		public virtual void EnterState(string name)
 		{
 			CurrentState = controller.GetState(name);
 			foreach (SerializedAction action in CurrentState.Actions)
