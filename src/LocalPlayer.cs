@@ -40,5 +40,13 @@ namespace Caravan
 			record.Credits -= amount;
 			return true;
 		}
+
+		/// <summary>
+		/// The player's caravan enters the encounter.
+		/// </summary>
+		public void EnterEncounter(Encounter.EncounterRecord encounterRecord)
+		{
+			CaravanController.EnterEncounter(encounterRecord);
+		}
 	}
 }

@@ -61,5 +61,13 @@ namespace Caravan
 		{
 			agents.Remove(record);
 		}
+
+		[SerializeField, DataMember] WorldRecord worldRecord = new WorldRecord();
+
+		[IgnoreDataMember]
+		public WorldRecord WorldRecord
+		{
+			get { return worldRecord; }
+		}
 	}
 }

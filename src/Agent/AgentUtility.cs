@@ -39,5 +39,21 @@ namespace Caravan.Agent
 			CaravanRecord caravan = LocalPlayer.Instance.Record.CaravanRecord;
 			return caravan ? caravan.FindFirstAgent(record => record.Settings == settings) : null;
 		}
+
+		/// <summary>
+		/// Creates the agent's GameObject under parent at position and links agent and record. The
+		/// stand-in engine has no rotation, scale or physics, so rotation, flip, scale, onTrack and
+		/// flags change nothing here.
+		/// </summary>
+		public static AbstractAgent SpawnAgent(AgentRecord record, UnityEngine.Transform parent, bool flip, UnityEngine.Vector3 position, UnityEngine.Quaternion rotation, float scale, bool onTrack, AgentFlag flags)
+		{
+			var gameObject = new UnityEngine.GameObject(record.Settings.name);
+			gameObject.transform.parent = parent;
+			gameObject.transform.position = position;
+			var agent = gameObject.AddComponent<AbstractAgent>();
+			agent.Record = record;
+			record.Agent = agent;
+			return agent;
+		}
 	}
 }

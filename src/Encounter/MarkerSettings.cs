@@ -1,3 +1,5 @@
+using UnityEngine;
+
 namespace Caravan.Encounter
 {
 	/// <summary>
@@ -5,5 +7,12 @@ namespace Caravan.Encounter
 	/// </summary>
 	public class MarkerSettings : EncounterSettings
 	{
+		/// <summary>
+		/// The marker's own type, which applies while its record has no override.
+		/// </summary>
+		[SerializeField]
+		MarkerType markerType;
+
+		public MarkerType MarkerType { get { return markerType; } }
 	}
 }

@@ -24,7 +24,7 @@ namespace Caravan.Route
 
 					if (!instance)
 					{
-						var manager = CreateInstance<NamedRouteParameterManager>();
+						instance = CreateInstance<NamedRouteParameterManager>();
 					}
 				}
 

@@ -17,10 +17,10 @@ namespace Caravan.Shared.Actions.Encounter
 		/// </summary>
 		[SerializeField]
 		[Parameter(AllowedType=global::elbeRo.Statemachine.ParameterAttribute.Type.ParameterReference)]
-		private FloatParameter result;
+		private QuaternionParameter result;
 		protected override void PerformAction(EncounterRecord encounterRecord)
 		{
-			result.Value = encounterRecord.GetFloat(parameter.hash);
+			result.Value = encounterRecord.GetQuaternion(parameter.hash);
 		}
 	}
 }

@@ -17,7 +17,7 @@ namespace Caravan.Shared.Actions.Encounter
 		private InstanceParameter value;
 		protected override void PerformAction(EncounterRecord encounterRecord)
 		{
-			encounterRecord.SetInstance(parameter.hash, value);
+			encounterRecord.SetInstance(parameter.hash, value.Value);
 		}
 	}
 }
