@@ -67,5 +67,13 @@ namespace Caravan
 			questRecord.Status = QuestSystem.QuestStatus.Denied;
 			return true;
 		}
+
+		/// <summary>
+		/// The player's caravan enters the encounter.
+		/// </summary>
+		public void EnterEncounter(Encounter.EncounterRecord encounterRecord)
+		{
+			CaravanController.EnterEncounter(encounterRecord);
+		}
 	}
 }

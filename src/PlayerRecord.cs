@@ -18,6 +18,8 @@ namespace Caravan
 		[SerializeField, DataMember] int luck;
 		[SerializeField, DataMember] CaravanRecord caravanRecord;
 		[SerializeField, DataMember] List<AgentRecord> agents = new List<AgentRecord>();
+		[SerializeField, DataMember] List<QuestSystem.QuestRecord> quests = new List<QuestSystem.QuestRecord>();
+		[SerializeField, DataMember] WorldRecord worldRecord = new WorldRecord();
 
 		[IgnoreDataMember]
 		public int Credits
@@ -62,8 +64,6 @@ namespace Caravan
 			agents.Remove(record);
 		}
 
-		[SerializeField, DataMember] List<QuestSystem.QuestRecord> quests = new List<QuestSystem.QuestRecord>();
-
 		/// <summary>
 		/// Finds the record of the quest with that id.
 		/// </summary>
@@ -76,6 +76,12 @@ namespace Caravan
 		public void AddQuestRecord(QuestSystem.QuestRecord record)
 		{
 			quests.Add(record);
+		}
+
+		[IgnoreDataMember]
+		public WorldRecord WorldRecord
+		{
+			get { return worldRecord; }
 		}
 	}
 }
