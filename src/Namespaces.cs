@@ -1,4 +1,2 @@
 // Namespaces that the scripts import and that hold no type of their own.
 namespace Caravan.Location { }
-namespace Caravan.UI { }
-namespace Caravan.UI.Dialogs { }
