@@ -152,7 +152,7 @@ namespace Caravan.Tests
 		{
 			var t = new CaravanTime(1, 2, 30);
 			Assert.Equal(1590f, (float)t);
-			Assert.True(t - CaravanTime.FromMinutes(150) == CaravanTime.FromDays(1) && t > CaravanTime.FromHours(26) && t <= t);
+			Assert.True(t - CaravanTime.FromMinutes(150) == CaravanTime.FromDays(1) && t > CaravanTime.FromHours(26) && t <= CaravanTime.FromMinutes(1590));
 			Assert.Equal("1d 02h 30m", t.ToString());
 			Assert.Equal("- 01h 30m", new CaravanTime(-90).ToString());
 			Assert.Equal("-1d 01h 00m", new CaravanTime(-1500).ToString());
