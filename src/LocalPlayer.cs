@@ -1,3 +1,6 @@
+using Caravan.Agent;
+using Caravan.Encounter;
+using Caravan.QuestSystem;
 using UnityEngine;
 
 namespace Caravan
@@ -44,13 +47,13 @@ namespace Caravan
 		/// <summary>
 		/// True when the quest was open and is now accepted, with its giver; false otherwise.
 		/// </summary>
-		public bool TryAcceptQuest(QuestSystem.QuestRecord questRecord, Agent.AgentRecord questGiver)
+		public bool TryAcceptQuest(QuestRecord questRecord, AgentRecord questGiver)
 		{
-			if (questRecord.Status != QuestSystem.QuestStatus.Open)
+			if (questRecord.Status != QuestStatus.Open)
 			{
 				return false;
 			}
-			questRecord.Status = QuestSystem.QuestStatus.Accepted;
+			questRecord.Status = QuestStatus.Accepted;
 			questRecord.QuestGiver = questGiver;
 			return true;
 		}
@@ -58,20 +61,20 @@ namespace Caravan
 		/// <summary>
 		/// True when the quest was open and is now denied; false otherwise.
 		/// </summary>
-		public bool TryDenyQuest(QuestSystem.QuestRecord questRecord)
+		public bool TryDenyQuest(QuestRecord questRecord)
 		{
-			if (questRecord.Status != QuestSystem.QuestStatus.Open)
+			if (questRecord.Status != QuestStatus.Open)
 			{
 				return false;
 			}
-			questRecord.Status = QuestSystem.QuestStatus.Denied;
+			questRecord.Status = QuestStatus.Denied;
 			return true;
 		}
 
 		/// <summary>
 		/// The player's caravan enters the encounter.
 		/// </summary>
-		public void EnterEncounter(Encounter.EncounterRecord encounterRecord)
+		public void EnterEncounter(EncounterRecord encounterRecord)
 		{
 			CaravanController.EnterEncounter(encounterRecord);
 		}

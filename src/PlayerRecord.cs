@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Caravan.Agent;
+using Caravan.QuestSystem;
 using elbeRo.Serialization;
 using UnityEngine;
 
@@ -18,7 +19,7 @@ namespace Caravan
 		[SerializeField, DataMember] int luck;
 		[SerializeField, DataMember] CaravanRecord caravanRecord;
 		[SerializeField, DataMember] List<AgentRecord> agents = new List<AgentRecord>();
-		[SerializeField, DataMember] List<QuestSystem.QuestRecord> quests = new List<QuestSystem.QuestRecord>();
+		[SerializeField, DataMember] List<QuestRecord> quests = new List<QuestRecord>();
 		[SerializeField, DataMember] WorldRecord worldRecord = new WorldRecord();
 
 		[IgnoreDataMember]
@@ -67,13 +68,13 @@ namespace Caravan
 		/// <summary>
 		/// Finds the record of the quest with that id.
 		/// </summary>
-		public bool TryGetQuestRecord(string questId, out QuestSystem.QuestRecord record)
+		public bool TryGetQuestRecord(string questId, out QuestRecord record)
 		{
 			record = quests.Find(q => q.QuestId == questId);
 			return record != null;
 		}
 
-		public void AddQuestRecord(QuestSystem.QuestRecord record)
+		public void AddQuestRecord(QuestRecord record)
 		{
 			quests.Add(record);
 		}

@@ -20,10 +20,6 @@ namespace Caravan
 
 		CaravanRecord caravan;
 
-		public SubCaravan()
-		{
-		}
-
 		internal SubCaravan(CaravanRecord caravan, HeroRecord hero)
 		{
 			this.caravan = caravan;

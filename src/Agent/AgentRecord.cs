@@ -18,7 +18,6 @@ namespace Caravan.Agent
 	{
 		[SerializeField, DataMember] AssetRef<AgentSettings> settings;
 		[SerializeField, DataMember] int health;
-		[SerializeField, DataMember] bool dead;
 		[SerializeField, DataMember] CauseOfDeath causeOfDeath;
 
 		CaravanRecord caravanRecord;
@@ -99,7 +98,6 @@ namespace Caravan.Agent
 		/// </summary>
 		public void Kill(bool playDieAnimation, CauseOfDeath cause)
 		{
-			dead = true;
 			health = 0;
 			causeOfDeath = cause;
 			if (subCaravan)

@@ -1,4 +1,5 @@
 using elbeRo.Statemachine;
+using UnityEngine;
 
 namespace Caravan.Agent
 {
@@ -45,9 +46,9 @@ namespace Caravan.Agent
 		/// stand-in engine has no rotation, scale or physics, so rotation, flip, scale, onTrack and
 		/// flags change nothing here.
 		/// </summary>
-		public static AbstractAgent SpawnAgent(AgentRecord record, UnityEngine.Transform parent, bool flip, UnityEngine.Vector3 position, UnityEngine.Quaternion rotation, float scale, bool onTrack, AgentFlag flags)
+		public static AbstractAgent SpawnAgent(AgentRecord record, Transform parent, bool flip, Vector3 position, Quaternion rotation, float scale, bool onTrack, AgentFlag flags)
 		{
-			var gameObject = new UnityEngine.GameObject(record.Settings.name);
+			var gameObject = new GameObject(record.Settings.name);
 			gameObject.transform.parent = parent;
 			gameObject.transform.position = position;
 			var agent = gameObject.AddComponent<AbstractAgent>();
