@@ -23,6 +23,5 @@ namespace Caravan.Agent
 	{
 		Unknown,
 		Combat,
-		Dehydration,
 	}
 }
