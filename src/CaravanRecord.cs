@@ -42,9 +42,13 @@ namespace Caravan
 				{
 					subCaravans.Add(new SubCaravan(this, (HeroRecord)agent));
 				}
-				else if (FindFirstSubCaravanWithFreeSlots())
+				else
 				{
-					FindFirstSubCaravanWithFreeSlots().AddAgent(agent);
+					SubCaravan free = FindFirstSubCaravanWithFreeSlots();
+					if (free)
+					{
+						free.AddAgent(agent);
+					}
 				}
 			}
 			foreach (Item item in asset.Items)

@@ -21,10 +21,11 @@ namespace UnityEngine
 	{
 	}
 
+	/// <summary>
+	/// Nothing is animated outside Unity; the parameters set are dropped.
+	/// </summary>
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<int, bool> bools = new Dictionary<int, bool>();
-
 		public static int StringToHash(string name)
 		{
 			int hash = 0;
@@ -37,12 +38,10 @@ namespace UnityEngine
 
 		public void SetBool(int id, bool value)
 		{
-			bools[id] = value;
 		}
 
 		public void SetTrigger(int id)
 		{
-			bools[id] = true;
 		}
 	}
 

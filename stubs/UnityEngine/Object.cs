@@ -52,11 +52,6 @@ namespace UnityEngine
 			return base.GetHashCode();
 		}
 
-		public override string ToString()
-		{
-			return name;
-		}
-
 		/// <summary>
 		/// Destroys at once (Unity waits for the end of the frame): sends OnDisable and OnDestroy.
 		/// </summary>
@@ -141,12 +136,7 @@ namespace UnityEngine
 	{
 		public static T CreateInstance<T>() where T : ScriptableObject
 		{
-			return (T)CreateInstance(typeof(T));
-		}
-
-		public static ScriptableObject CreateInstance(Type type)
-		{
-			return Create(type, null);
+			return (T)Create(typeof(T), null);
 		}
 
 		/// <summary>

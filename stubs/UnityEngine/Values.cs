@@ -1,5 +1,5 @@
 // Stand-in of the Unity engine's value types and static helpers: Vector2, Vector3, Quaternion,
-// Color, Mathf, Random, Debug and Application's log event.
+// Color, Mathf, Random, Debug and Application's log event, and Time.
 using System;
 
 namespace UnityEngine
@@ -123,7 +123,6 @@ namespace UnityEngine
 	{
 		Error,
 		Warning,
-		Log,
 	}
 
 	public static class Application
@@ -148,7 +147,6 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static void Log(object message) { Application.Log(message, LogType.Log); }
 		public static void LogWarning(object message) { Application.Log(message, LogType.Warning); }
 		public static void LogError(object message) { Application.Log(message, LogType.Error); }
 	}

@@ -18,11 +18,6 @@ namespace elbeRo.Serialization
 		[SerializeField, DataMember]
 		string uniqueId = Guid.NewGuid().ToString();
 
-		public string UniqueId
-		{
-			get { return uniqueId; }
-		}
-
 		public static implicit operator bool(SerializedUnique unique)
 		{
 			return unique != null;

@@ -170,12 +170,12 @@ namespace elbeRo.Statemachine
 			}
 		}
 
-		public SerializedState CurrentState { get; private set; }
+		SerializedState currentState;
 
 		public virtual void EnterState(string name)
 		{
-			CurrentState = controller.GetState(name);
-			foreach (SerializedAction action in CurrentState.Actions)
+			currentState = controller.GetState(name);
+			foreach (SerializedAction action in currentState.Actions)
 			{
 				action.OnStateEnter();
 			}
@@ -183,9 +183,9 @@ namespace elbeRo.Statemachine
 
 		void Update()
 		{
-			if (CurrentState != null)
+			if (currentState != null)
 			{
-				foreach (SerializedAction action in CurrentState.Actions)
+				foreach (SerializedAction action in currentState.Actions)
 				{
 					action.OnStateUpdated();
 				}
