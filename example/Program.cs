@@ -29,8 +29,9 @@ namespace Caravan.Example
 			CaravanManager.CreateCaravanForPlayer(player, GameSettings.InitialCaravan);
 			var routes = new GameObject("RouteManager").AddComponent<RouteManager>();
 			routes.GenerateRoute(GameSettings.StartMarker);
-			var chapterScreen = new GameObject("ChapterScreen").AddComponent<UIChapterMessageDialog>();
-			chapterScreen.gameObject.SetActive(false);
+			var screen = new GameObject("ChapterScreen");
+			screen.SetActive(false);
+			var chapterScreen = screen.AddComponent<UIChapterMessageDialog>();
 
 			var quest = ScriptableObject.CreateInstance<QuestAsset>();
 			quest.name = "The Long Road";

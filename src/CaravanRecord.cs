@@ -87,12 +87,13 @@ namespace Caravan
 		}
 
 		/// <summary>
-		/// The water in the waterskins and what they hold when full.
+		/// The water in the waterskins and what they hold when full; water beyond what the skins
+		/// still in the inventory hold is lost.
 		/// </summary>
 		public void GetWaterskinData(out int water, out int capacity)
 		{
-			water = waterInSkins;
 			capacity = inventory.GetWaterskinCapacity();
+			water = waterInSkins = Math.Min(waterInSkins, capacity);
 		}
 
 		public void RefillWaterSupply()

@@ -14,7 +14,8 @@ public class Singleton<T> where T : class, new()
 }
 
 /// <summary>
-/// The live scene instance of T: the last one that woke up and is not destroyed.
+/// The live scene instance of T: the last one that woke up and is not destroyed, else one that
+/// the scene holds inactive.
 /// </summary>
 public class MonoBehaviourSingleton<T> : MonoBehaviour where T : MonoBehaviour
 {
@@ -22,7 +23,7 @@ public class MonoBehaviourSingleton<T> : MonoBehaviour where T : MonoBehaviour
 
 	public static T Instance
 	{
-		get { return instance ? instance : null; }
+		get { return instance ? instance : (instance = FindObjectOfType<T>(true)); }
 	}
 
 	protected virtual void Awake()
@@ -57,7 +58,7 @@ public class AutoCreatedMonoBehaviourSingleton<T> : MonoBehaviour where T : Mono
 }
 
 /// <summary>
-/// Caches its GameObject on Awake.
+/// Caches its GameObject on Awake, or on the first read when it has not woken yet.
 /// </summary>
 public class CachedMonoBehaviour : MonoBehaviour
 {
@@ -66,11 +67,16 @@ public class CachedMonoBehaviour : MonoBehaviour
 	/// </summary>
 	protected static bool IsApplicationShuttingDown { get; private set; }
 
-	public GameObject cachedGameObject { get; private set; }
+	GameObject cached;
+
+	public GameObject cachedGameObject
+	{
+		get { return cached ?? (cached = gameObject); }
+	}
 
 	protected virtual void Awake()
 	{
-		cachedGameObject = gameObject;
+		cached = gameObject;
 	}
 
 	void OnApplicationQuit()

@@ -7,6 +7,9 @@ namespace UnityEngine
 {
 	public sealed class GameObject : Object
 	{
+		// The live GameObjects, in the order they were created.
+		internal static readonly List<GameObject> Live = new List<GameObject>();
+
 		readonly List<Component> components = new List<Component>();
 		bool active = true;
 
@@ -20,6 +23,7 @@ namespace UnityEngine
 			transform = new Transform();
 			transform.Attach(this);
 			components.Add(transform);
+			Live.Add(this);
 		}
 
 		public Transform transform { get; private set; }
@@ -117,6 +121,7 @@ namespace UnityEngine
 				Destroy(c);
 			}
 			transform.parent = null;
+			Live.Remove(this);
 		}
 	}
 

@@ -64,6 +64,28 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>
+		/// The first live component of type T in the scene; with includeInactive false, components of
+		/// inactive objects are left out.
+		/// </summary>
+		public static T FindObjectOfType<T>(bool includeInactive) where T : Object
+		{
+			foreach (GameObject go in GameObject.Live)
+			{
+				if (includeInactive || go.activeInHierarchy)
+				{
+					foreach (Component c in go.Components)
+					{
+						if (c is T t)
+						{
+							return t;
+						}
+					}
+				}
+			}
+			return null;
+		}
+
 		internal virtual void OnDestroyObject()
 		{
 			Message(this, "OnDisable");
@@ -95,7 +117,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Unity's serializer never leaves a serialized field of a [Serializable] class type null:
-		/// such fields get a new instance before Awake.
+		/// such fields get a new instance before Awake, a string gets "" and an array an empty array.
 		/// </summary>
 		internal static void FillSerializableFields(object target, int depth = 0)
 		{
@@ -106,7 +128,11 @@ namespace UnityEngine
 			foreach (FieldInfo field in SerializedFields(target.GetType()))
 			{
 				Type type = field.FieldType;
-				if (field.GetValue(target) == null && type.IsClass && !type.IsAbstract && !type.IsArray && type != typeof(string) && type != typeof(object)
+				if (field.GetValue(target) == null && (type == typeof(string) || type.IsArray && type.GetArrayRank() == 1))
+				{
+					field.SetValue(target, type.IsArray ? Array.CreateInstance(type.GetElementType(), 0) : string.Empty);
+				}
+				else if (field.GetValue(target) == null && type.IsClass && !type.IsAbstract && !type.IsArray && type != typeof(string) && type != typeof(object)
 					&& !typeof(Object).IsAssignableFrom(type) && !typeof(Delegate).IsAssignableFrom(type)
 					&& type.IsDefined(typeof(SerializableAttribute), false) && type.GetConstructor(Type.EmptyTypes) != null)
 				{

@@ -190,16 +190,21 @@ namespace Caravan.Tests
 		}
 
 		[Fact]
-		public void RemoveItemsFromCaravanRemovesTheRestWhenOneIsMissing()
+		public void RemoveItemsFromCaravanRemovesTheRestWhenOneIsMissingAndASkinTakesItsWater()
 		{
 			var skin = Scene.Asset<Item>(("waterCapacity", 5));
 			var map = Scene.Asset<Item>();
-			var caravan = s.Caravan(Hero(), skin, map);
-			var result = s.Param("result", ParameterType.Bool, true);
-			s.Action<RemoveItemsFromCaravan>(("items", new[] { Scene.Asset<Item>(), skin, map }), ("result", Scene.Ref<BoolParameter>(result)));
+			var caravan = s.Caravan(Hero(), skin, skin, map);
+			Scene.Set(caravan, ("waterInSkins", 10));
+			var results = new[] { s.Param("result", ParameterType.Bool, true), s.Param("none", ParameterType.Bool), s.Param("water", ParameterType.Int), s.Param("empty", ParameterType.Int) };
+			s.Action<RemoveItemsFromCaravan>(("items", new[] { Scene.Asset<Item>(), skin, map }), ("result", Scene.Ref<BoolParameter>(results[0])));
+			s.Action<RemoveItemsFromCaravan>(("result", Scene.Ref<BoolParameter>(results[1])));
+			s.Action<GetWater>(("type", GetWater.WaterType.WaterAmount), ("result", Scene.Ref<IntParameter>(results[2])));
+			s.Action<GetWater>(("type", GetWater.WaterType.Empty), ("result", Scene.Ref<IntParameter>(results[3])));
 			s.Enter();
-			Assert.Equal(false, result.Value);
-			Assert.False(caravan.Inventory.RemoveItemOfAssetType(skin, true) || caravan.Inventory.RemoveItemOfAssetType(map, true));
+			Assert.Equal(new object[] { false, true, 5, 0 }, results.Select(r => r.Value));
+			Assert.Equal(1, caravan.Inventory.GetNumberOfWaterskins());
+			Assert.False(caravan.Inventory.RemoveItemOfAssetType(map, true));
 		}
 
 		[Fact]

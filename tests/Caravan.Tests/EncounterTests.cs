@@ -78,13 +78,18 @@ namespace Caravan.Tests
 		public void GetNameAndGetModel()
 		{
 			var settings = Settings(("encounterName", "Day"));
+			var unnamed = Settings();
+			EncounterUtility.CreateOrLoadRecord(unnamed);
 			var live = Live(settings);
 			var name = s.Param("name", ParameterType.String);
+			var none = s.Param("none", ParameterType.String);
 			var model = s.Param("model", ParameterType.GameObject);
 			s.Action<GetName>(("encounter", O(settings)), ("result", Scene.Ref<StringParameter>(name)));
+			s.Action<GetName>(("encounter", O(unnamed)), ("result", Scene.Ref<StringParameter>(none)));
 			s.Action<GetModel>(("encounter", O(settings)), ("result", Scene.Ref<GameObjectParameter>(model)));
 			s.Enter();
 			Assert.Equal("day", name.Value);
+			Assert.Equal("", none.Value);
 			Assert.Same(live.gameObject, model.Value);
 		}
 

@@ -27,6 +27,16 @@ namespace Caravan.Tests
 			return Make<UIElementId>(("id", id));
 		}
 
+		/// <summary>
+		/// A component of an object that is inactive when the scene loads, so it has not woken.
+		/// </summary>
+		static T Hidden<T>() where T : Component
+		{
+			var go = new GameObject(typeof(T).Name);
+			go.SetActive(false);
+			return go.AddComponent<T>();
+		}
+
 		[Fact]
 		public void ActivateMenuThenDeactivateMenu()
 		{
@@ -46,7 +56,7 @@ namespace Caravan.Tests
 		{
 			var byId = Element("hide-a");
 			var other = Element("hide-b");
-			var byParameter = Element(null);
+			var byParameter = Hidden<UIElementId>();
 			var found = s.Param("found", ParameterType.Object);
 			s.Action<HideElement>(("id", "hide-a"));
 			s.Action<HideElement>(("id", "hide-b"), ("element", new ObjectParameter { Value = byParameter }));
@@ -71,6 +81,8 @@ namespace Caravan.Tests
 			var active = s.Param("active", ParameterType.Bool);
 			var once = s.Param("once", ParameterType.Bool);
 			var kept = s.Param("kept", ParameterType.Bool, true);
+			var hidden = s.Param("hidden", ParameterType.Bool, true);
+			s.Action<GetElementActive>(("element", new ObjectParameter { Value = Hidden<UIElementId>() }), ("result", Scene.Ref<BoolParameter>(hidden)));
 			s.Action<GetElementActive>(("id", "active"), ("everyFrame", true), ("result", Scene.Ref<BoolParameter>(active)));
 			s.Action<GetElementActive>(("id", "active"), ("result", Scene.Ref<BoolParameter>(once)));
 			s.Action<GetElementActive>(("id", "unknown"), ("result", Scene.Ref<BoolParameter>(kept)));
@@ -81,6 +93,7 @@ namespace Caravan.Tests
 			Assert.Equal(false, active.Value);
 			Assert.Equal(true, once.Value);
 			Assert.Equal(true, kept.Value);
+			Assert.Equal(false, hidden.Value);
 		}
 
 		[Fact]
@@ -110,30 +123,29 @@ namespace Caravan.Tests
 		}
 
 		[Fact]
-		public void HideDialogBoxThenShowDialog()
+		public void ShowDialogOnAHiddenBoxThenHideDialogBox()
 		{
-			var box = Make<UIDialogBox>();
+			var box = Hidden<UIDialogBox>();
 			var dialog = Scene.Asset<DialogController>();
-			s.Action<HideDialogBox>();
-			s.Enter();
-			Assert.False(box.gameObject.activeSelf);
 			s.Action<ShowDialog>(("dialog", dialog));
 			s.Enter();
 			Assert.True(box.gameObject.activeSelf);
 			Assert.Same(dialog, box.Dialog);
+			s.Action<HideDialogBox>();
+			s.Enter();
+			Assert.False(box.gameObject.activeSelf);
 		}
 
 		[Fact]
 		public void ShowChapterScreenPlaysTheVoiceOverOfTheLanguage()
 		{
-			var screen = Make<UIChapterMessageDialog>();
-			screen.gameObject.SetActive(false);
+			var screen = Hidden<UIChapterMessageDialog>();
 			var english = Make<AudioObject>();
 			var german = Make<AudioObject>();
-			s.Action<ShowChapterScreen>(("headline", "Day"), ("marker", "Hour"), ("text", "Days"), ("voiceOverEnglish", english), ("voiceOverGerman", german));
+			s.Action<ShowChapterScreen>(("headline", "Day"), ("text", "Days"), ("voiceOverEnglish", english), ("voiceOverGerman", german));
 			s.Enter();
 			Assert.True(screen.gameObject.activeSelf);
-			Assert.Equal(new[] { "day", "hour", "days" }, new[] { screen.Headline, screen.Marker, screen.Text });
+			Assert.Equal(new[] { "day", "", "days" }, new[] { screen.Headline, screen.Marker, screen.Text });
 			Assert.Same(english, screen.VoiceOver);
 			var localizer = AutoCreatedMonoBehaviourSingleton<Localizer>.Instance;
 			try
