@@ -207,8 +207,9 @@ namespace Caravan.GameTime
 
         public string GetRemainderString()
         {
-            // For example, a remainder of 0.25 gives ".250".
-            return string.Format(".{0:000}", Mathf.RoundToInt(Remainder * 1000));
+            // For example, a remainder of 0.25 gives ".250". A remainder that rounds to a whole
+            // minute gives ".999", as Minutes does not count that minute.
+            return string.Format(".{0:000}", Mathf.Min(Mathf.RoundToInt(Remainder * 1000), 999));
         }
 
         /// <summary>

@@ -22,7 +22,11 @@ namespace Caravan.QuestSystem
 			if (record == null)
 			{
 				record = new QuestRecord(questAsset);
-				LocalPlayer.Instance.Record.AddQuestRecord(record);
+				if (LocalPlayer.Instance != null &&
+					LocalPlayer.Instance.Record != null)
+				{
+					LocalPlayer.Instance.Record.AddQuestRecord(record);
+				}
 			}
 
 			// if the quest was not part of the previous session, add it to the runtime manager

@@ -40,7 +40,7 @@ namespace Caravan.Route
 		{
 			foreach(RouteRecord record in this)
 			{
-				if (record.Settings.Id == id)
+				if (record.Settings && record.Settings.Id == id)
 				{
 					return true;
 				}

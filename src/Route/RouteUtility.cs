@@ -21,7 +21,11 @@ namespace Caravan.Route
 			if(record == null)
 			{
 				record = new RouteRecord(settings);
-				LocalPlayer.Instance.Record.WorldRecord.Routes.Add(record);
+				if (LocalPlayer.Instance != null &&
+					LocalPlayer.Instance.Record != null)
+				{
+					LocalPlayer.Instance.Record.WorldRecord.Routes.Add(record);
+				}
 			}
 
 			return record;

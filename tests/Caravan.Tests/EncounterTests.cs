@@ -184,6 +184,9 @@ namespace Caravan.Tests
 			s.Enter();
 			Assert.Same(controller, s.Player.CaravanController);
 			Assert.Equal(7f, controller.transform.position.x);
+			s.Action<SpawnCaravan>(("encounter", O(settings)), ("spawnpointGuid", "a"), ("useRecord", true), ("caravan", O(Scene.Asset<CaravanAsset>())), ("caravanRecord", Scene.Ref<InstanceParameter>(s.Param("none", ParameterType.Instance))));
+			s.Enter();
+			Assert.Equal(7f, controller.transform.position.x);
 		}
 
 		[Fact]

@@ -52,7 +52,7 @@ namespace Caravan.Shared.Actions.Encounter
 			// Unlike SpawnAgent, every precondition here fails silently without logging.
 			if(string.IsNullOrEmpty(spawnpointGuid) == false)
 			{
-				if(caravan.Value is CaravanAsset || (useRecord && caravanRecord.Value is CaravanRecord))
+				if(useRecord ? caravanRecord.Value is CaravanRecord : caravan.Value is CaravanAsset)
 				{
 					var encounterRecord = GetEncounterRecord();
 					Spawnpoint spawnpoint;

@@ -8,7 +8,7 @@ namespace Caravan.Shared.Actions.Quest
     /// Copies the record's Vector2 stored under the parameter's hash into result, which must
     /// reference a state-machine parameter.
     /// </summary>
-    [AddComponentMenu("Quest/Parameter/Get Vector3")]
+    [AddComponentMenu("Quest/Parameter/Get Vector2")]
     public class GetVector2 : AbstractQuestParameterAction
     {
         [SerializeField]

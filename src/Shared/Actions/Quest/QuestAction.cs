@@ -25,8 +25,9 @@ namespace Caravan.Shared.Actions.Quest
             get
             {
                 // With self set, the quest is the controller of the owning quest state machine.
-                // Otherwise the quest parameter is used.
-                return this.self ? (this.Parent.ParentStatemachine as QuestStatemachine).Controller as QuestAsset : this.quest.Value as QuestAsset;
+                // Otherwise the quest parameter is used. Outside a quest state machine, self gives no
+                // quest.
+                return this.self ? (this.Parent.ParentStatemachine is QuestStatemachine statemachine ? statemachine.Controller as QuestAsset : null) : this.quest.Value as QuestAsset;
             }
         }
     }

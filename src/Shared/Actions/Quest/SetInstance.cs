@@ -8,7 +8,7 @@ namespace Caravan.Shared.Actions.Quest
     /// Stores the instance held by value under the parameter's hash in the quest record. With
     /// everyFrame, this repeats each update.
     /// </summary>
-    [AddComponentMenu("Quest/Parameter/Set Object")]
+    [AddComponentMenu("Quest/Parameter/Set Instance")]
     public class SetInstance : AbstractQuestParameterAction
     {
         [HideInInspector]

@@ -8,7 +8,7 @@ namespace Caravan.Shared.Actions.Time
     /// <summary>
     /// Converts a time value to a whole-day count in result.
     /// </summary>
-    [AddComponentMenu("Caravan Time/Get Total Hours")]
+    [AddComponentMenu("Caravan Time/Get Total Days")]
     public class GetTotalDays : TimeAction
     {
         [SerializeField]

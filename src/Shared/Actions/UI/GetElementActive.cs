@@ -23,6 +23,7 @@ namespace Caravan.Shared.Actions.UI
         {
             base.OnStateEnter();
 
+            this.cachedElement = null;
             if (this.Element)
             {
                 // The game object is cached so per-frame reads skip the element lookup. If no
