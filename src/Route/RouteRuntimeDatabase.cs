@@ -16,15 +16,15 @@ namespace Caravan.Route
 		/// </summary>
 		public bool TryGetByAssetId(string id, out RouteRecord record)
 		{
-			foreach(RouteRecord record2 in this)
+			foreach(RouteRecord candidate in this)
 			{
                 // A savegame may reference settings that no longer load; such records are logged
                 // and skipped.
-                if ((bool)record2.Settings)
+                if ((bool)candidate.Settings)
                 {
-                    if (record2.Settings.Id == id)
+                    if (candidate.Settings.Id == id)
                     {
-                        record = record2;
+                        record = candidate;
                         return true;
                     }
                 }

@@ -48,10 +48,8 @@ namespace Caravan.Shared.Actions
 		{
 			base.OnStateEnter();
 			var type = source.Parameter.type;
-			// This local holds the target's type and shadows the field, so the field is reached
-			// through this.
-			var target = this.target.Parameter.type;
-			if(type == target)
+			var targetType = target.Parameter.type;
+			if(type == targetType)
 			{
 				if(type == ParameterType.Int || type == ParameterType.Float)
 				{
@@ -98,14 +96,14 @@ namespace Caravan.Shared.Actions
 						break;
 					}
 
-					if(target == ParameterType.Int)
+					if(targetType == ParameterType.Int)
 					{
 						// The cast truncates toward zero: 7 divided by 2 gives 3.5, stored as 3.
-						this.target.Parameter.IntValue = (int)result;
+						target.Parameter.IntValue = (int)result;
 					}
-					else if(target == ParameterType.Float)
+					else if(targetType == ParameterType.Float)
 					{
-						this.target.Parameter.FloatValue = (float)result;
+						target.Parameter.FloatValue = (float)result;
 					}
 				}
 			}

@@ -34,9 +34,9 @@ namespace Caravan.Shared.Actions.Caravan
             base.OnStateEnter();
             CaravanRecord caravanRecord = LocalPlayer.Instance.Record.CaravanRecord;
             int currentWater;
-            int empty;
+            int capacity;
             // Both out values are read even for NumWaterSkins, which ignores them.
-            caravanRecord.GetWaterskinData(out currentWater, out empty);
+            caravanRecord.GetWaterskinData(out currentWater, out capacity);
 
             switch (type)
             {
@@ -47,9 +47,8 @@ namespace Caravan.Shared.Actions.Caravan
                     result.Value = currentWater;
                     break;
                 case WaterType.Empty:
-                    // Result is the second out value of GetWaterskinData minus the current water.
-                    // For example, 10 and 4 give 6.
-                    result.Value = empty - currentWater;
+                    // Result is the capacity minus the current water. For example, 10 and 4 give 6.
+                    result.Value = capacity - currentWater;
                     break;
                 // Any other value leaves result unchanged.
                 default:

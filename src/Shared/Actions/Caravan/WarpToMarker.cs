@@ -20,20 +20,20 @@ namespace Caravan.Shared.Actions.Caravan
             base.OnStateEnter();
 
             var routeManager = RouteManager.Instance;
-            var markerRecord = routeManager.StartMarker;
+            var startMarker = routeManager.StartMarker;
             // Leaves the dead zone of the current start marker before the route holding it is
             // destroyed.
-            LocalPlayer.Instance.CaravanController.LeaveEncounterDeadZone(markerRecord.Record);
+            LocalPlayer.Instance.CaravanController.LeaveEncounterDeadZone(startMarker.Record);
             routeManager.DestroyRoute(true, true);
             routeManager.GenerateRoute(marker.Value as MarkerSettings);
             // Read again because GenerateRoute built a new route, and the earlier reference
             // belongs to the destroyed one.
-            markerRecord = routeManager.StartMarker;
-            LocalPlayer.Instance.CaravanController.Warp(markerRecord.transform.position);
+            startMarker = routeManager.StartMarker;
+            LocalPlayer.Instance.CaravanController.Warp(startMarker.transform.position);
             // The caravan is placed first; only then is the marker reached and its encounter
             // entered.
-            markerRecord.OnEncounterReached();
-            LocalPlayer.Instance.EnterEncounter(markerRecord.MarkerRecord);
+            startMarker.OnEncounterReached();
+            LocalPlayer.Instance.EnterEncounter(startMarker.MarkerRecord);
         }
     }
 }

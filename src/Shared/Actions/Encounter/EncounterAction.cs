@@ -39,12 +39,12 @@ namespace Caravan.Shared.Actions.Encounter
         /// </summary>
         protected virtual EncounterRecord GetEncounterRecord()
         {
-            var questController = Parent.ParentStatemachine as QuestStatemachine;
-            QuestAsset questAsset = questController ? questController.Controller as QuestAsset : null;
+            var questStatemachine = Parent.ParentStatemachine as QuestStatemachine;
+            QuestAsset questAsset = questStatemachine ? questStatemachine.Controller as QuestAsset : null;
 
             var encounterStatemachine = Parent.ParentStatemachine as EncounterStatemachine;
-            var esmc = encounterStatemachine ? encounterStatemachine.Controller as EncounterStatemachineController : null;
-            EncounterSettings encounterSettings = esmc ? esmc.Parent : null;
+            var encounterController = encounterStatemachine ? encounterStatemachine.Controller as EncounterStatemachineController : null;
+            EncounterSettings encounterSettings = encounterController ? encounterController.Parent : null;
 
             return EncounterUtility.GetEncounterRecord(target, self ? questAsset : quest.Value as QuestAsset, self ? encounterSettings : encounter.Value as EncounterSettings);
         }

@@ -34,24 +34,24 @@ namespace Caravan.Shared.Actions.Encounter
 					var agents = encounter.GetComponentsInChildren<AbstractAgent>(true);
 					for(int i = 0, count = agents.Length; i < count; ++i)
 					{
-						var a = agents[i];
-						var ar = a.Record;
-						if(ar.Settings == agent.Value as AgentSettings)
+						var abstractAgent = agents[i];
+						var agentRecord = abstractAgent.Record;
+						if(agentRecord.Settings == agent.Value as AgentSettings)
 						{
 							// Clear the link only if the record points at this instance, and never
 							// at another live agent.
-							if(ar.Agent == a)
+							if(agentRecord.Agent == abstractAgent)
 							{
-								ar.Agent = null;
+								agentRecord.Agent = null;
 							}
 
-							Destroy(a.cachedGameObject);
+							Destroy(abstractAgent.cachedGameObject);
 
 							// The record leaves the player only when the agent is not unique, not
 							// in the caravan and no longer linked.
-							if(!ar.Settings.Unique && !ar.IsInCaravan && ar.Agent == null)
+							if(!agentRecord.Settings.Unique && !agentRecord.IsInCaravan && agentRecord.Agent == null)
 							{
-								LocalPlayer.Instance.Record.RemoveAgent(ar);
+								LocalPlayer.Instance.Record.RemoveAgent(agentRecord);
 							}
 
 							result.Value = true;

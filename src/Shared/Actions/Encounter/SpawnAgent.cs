@@ -54,13 +54,13 @@ namespace Caravan.Shared.Actions.Encounter
 						var record = AgentUtility.CreateOrLoadAgentRecord(agent.Value as AgentSettings);
 						// Position, flip and scale come from the spawnpoint; rotation is always
 						// identity.
-						var a = AgentUtility.SpawnAgent(record, spawnpoint.transform, spawnpoint.Flip, spawnpoint.transform.position, Quaternion.identity, spawnpoint.Scale, onTrack, flag);
-						if(a)
+						var spawnedAgent = AgentUtility.SpawnAgent(record, spawnpoint.transform, spawnpoint.Flip, spawnpoint.transform.position, Quaternion.identity, spawnpoint.Scale, onTrack, flag);
+						if(spawnedAgent)
 						{
 							// Links the record to this encounter so later encounter actions can
 							// find the agent.
-							a.Record.CurrentEncounterRecord = encounterRecord;
-							result.Value = a.gameObject;
+							spawnedAgent.Record.CurrentEncounterRecord = encounterRecord;
+							result.Value = spawnedAgent.gameObject;
 							recordResult.Value = record;
 						}
 						else
