@@ -147,7 +147,7 @@ namespace Caravan {
 		[SerializeField]
 		private StatsIncrease scoutStatsIncrease;
 
-		[HeaderAttribute("Enemy Stats Increase")]
+		[Header("Enemy Stats Increase")]
 
 		[SerializeField]
 		private StatsIncrease ghoulStatsIncrease;

@@ -110,7 +110,7 @@ namespace Caravan.GameTime
         {
             // The sign is dropped, so -90 gives 90 (1h 30m) rather than a time counted back from
             // midnight.
-            return (CaravanTime)(Mathf.Abs(val) % MINUTES_PER_DAY);
+            return Mathf.Abs(val) % MINUTES_PER_DAY;
         }
 
         /// <summary>
@@ -217,7 +217,7 @@ namespace Caravan.GameTime
         /// </summary>
         public static CaravanTime FromRealtimeSeconds(float seconds)
         {
-            return (CaravanTime)(MonoBehaviourSingleton<GameTimeManager>.Instance.NormalSpeed * seconds);
+            return MonoBehaviourSingleton<GameTimeManager>.Instance.NormalSpeed * seconds;
         }
 
         public float ToRealtimeSeconds()

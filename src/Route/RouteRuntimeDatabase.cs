@@ -20,7 +20,7 @@ namespace Caravan.Route
 			{
                 // A savegame may reference settings that no longer load; such records are logged
                 // and skipped.
-                if ((bool)candidate.Settings)
+                if (candidate.Settings)
                 {
                     if (candidate.Settings.Id == id)
                     {

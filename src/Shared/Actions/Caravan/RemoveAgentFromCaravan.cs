@@ -43,7 +43,7 @@ namespace Caravan.Shared.Actions.Caravan
                 {
                     if (settings.Unique)
                     {
-                        return AgentUtility.CreateOrLoadAgentRecord(agent.Value as AgentSettings);
+                        return AgentUtility.CreateOrLoadAgentRecord(settings);
                     }
                     else
                     {

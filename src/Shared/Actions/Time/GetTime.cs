@@ -23,7 +23,7 @@ namespace Caravan.Shared.Actions.Time
             base.OnStateEnter();
 
             // This is a snapshot. Without everyFrame, result keeps the value read on entry.
-            this.result.Value = (float)MonoBehaviourSingleton<GameTimeManager>.Instance.Time;
+            this.result.Value = MonoBehaviourSingleton<GameTimeManager>.Instance.Time;
         }
 
         public override void OnStateUpdated()
@@ -34,7 +34,7 @@ namespace Caravan.Shared.Actions.Time
             // stays active.
             if (this.everyFrame)
             {
-                this.result.Value = (float)MonoBehaviourSingleton<GameTimeManager>.Instance.Time;
+                this.result.Value = MonoBehaviourSingleton<GameTimeManager>.Instance.Time;
             }
         }
     }

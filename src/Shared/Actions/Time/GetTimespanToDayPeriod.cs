@@ -32,7 +32,7 @@ namespace Caravan.Shared.Actions.Time
                 end.AddHours(24);
             }
 
-            this.result.Value = (float)(end - start);
+            this.result.Value = end - start;
         }
     }
 }

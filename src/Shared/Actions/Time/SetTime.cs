@@ -19,9 +19,7 @@ namespace Caravan.Shared.Actions.Time
         {
             base.OnStateEnter();
 
-            // The float value is converted to CaravanTime by an explicit cast before it is
-            // applied.
-            MonoBehaviourSingleton<GameTimeManager>.Instance.SetGameTime((CaravanTime)this.time.Value);
+            MonoBehaviourSingleton<GameTimeManager>.Instance.SetGameTime(this.time.Value);
         }
     }
 }

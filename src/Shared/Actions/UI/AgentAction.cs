@@ -39,21 +39,19 @@ namespace Caravan.Shared.Actions.UI
             }
             else
             {
-                AgentTarget target = this.target;
                 IStatemachine parentStatemachine;
                 // With self, the owning state machine is passed to target selection. Otherwise
                 // selection gets null and has only target and agent to work from.
                 if (this.self)
                 {
-                    IStatemachine iStatemachine = this.Parent.ParentStatemachine;
-                    parentStatemachine = iStatemachine;
+                    parentStatemachine = this.Parent.ParentStatemachine;
                 }
                 else
                 {
                     parentStatemachine = null;
                 }
 
-                agentRecord = AgentUtility.SelectTarget(target, parentStatemachine, this.agent.Value);
+                agentRecord = AgentUtility.SelectTarget(this.target, parentStatemachine, this.agent.Value);
             }
 
             return agentRecord;
